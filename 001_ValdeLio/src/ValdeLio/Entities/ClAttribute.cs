@@ -1,0 +1,35 @@
+namespace ValdeLio.Entities
+{
+	/// <summary>
+	/// Wraps a native attribute entity; disposal defers to ClEntity.
+	/// </summary>
+	public class ClAttribute : ClEntity
+	{
+		internal unsafe ClAttribute(TdCanvas* ctrl, TdEntity* entity, bool userDispose)
+  			: base(ctrl, entity, userDispose)
+		{
+		}
+
+        //---------------------------------------------------------------------
+
+        protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+				}
+				finally
+				{
+					// In finally so the base release always runs on the disposing path.
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+                base.Dispose(false);
+			}
+
+		}
+	}
+}

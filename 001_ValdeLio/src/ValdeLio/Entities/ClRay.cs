@@ -1,0 +1,40 @@
+namespace ValdeLio.Entities
+{
+	public class ClRay : ClEntity
+	{
+		internal unsafe ClRay(TdCanvas* ctrl, TdEntity* entity, bool userDispose)
+  			: base(ctrl, entity, userDispose)
+		{
+		}
+
+        /// <summary>
+        /// A per-type cleanup hook, called only on explicit dispose.
+        /// </summary>
+        private void ReleaseNative()
+        {
+        }
+
+        //---------------------------------------------------------------------
+
+        protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+                    ReleaseNative();
+				}
+				finally
+				{
+					// Always runs after ReleaseNative, even if that call throws.
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+                base.Dispose(false);
+			}
+
+		}
+	}
+}
