@@ -10,6 +10,6 @@ using Microsoft.VisualBasic.CompilerServices;
 [CompilerGenerated]
 [GeneratedCode("MyTemplate", "10.0.0.0")]
 [EditorBrowsable(EditorBrowsableState.Never)]
-internal class MyApplication : ApplicationBase
+internal class MyApplication : ConsoleApplicationBase
 {
 }
