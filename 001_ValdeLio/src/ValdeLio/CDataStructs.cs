@@ -2,6 +2,16 @@ using System.Runtime.InteropServices;
 
 namespace ValdeLio
 {
+    internal delegate void ClAddOnTheFlyGrips();
+
+    internal unsafe delegate void ClAddToUserSelection(std.NativeRecord57* entities);
+
+    /// <summary>
+    /// button holds the MouseButtons value; the position is in drawing coordinates and snap is
+    /// null when nothing was snapped.
+    /// </summary>
+    internal unsafe delegate void ClCanvasMouseMove(int button, [MarshalAs(UnmanagedType.U1)] bool shift, [MarshalAs(UnmanagedType.U1)] bool control, double x, double y, double z, fd* snap);
+
     /// <summary>
     /// The U1 return marshals this as a one-byte bool rather than the four-byte Win32 BOOL used by
     /// default, so native code must read a single byte.

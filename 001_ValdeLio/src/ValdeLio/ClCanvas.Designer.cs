@@ -563,7 +563,7 @@ namespace ValdeLio
     public unsafe CUnitsValue INSUNITS
     {
       get { return (CUnitsValue)TdCanvasHelper.TdCanvasGetINSUNITS(this.m_pCtrl); }
-      set { TdCanvasHelper.TdCanvasSetINSUNITS(this.m_pCtrl, (OdDb.UnitsValue)value); }
+      set { TdCanvasHelper.TdCanvasSetINSUNITS(this.m_pCtrl, (Teigha.DatabaseServices.UnitsValue)value); }
     }
     #endregion
 
@@ -690,7 +690,7 @@ namespace ValdeLio
     {
       System.IntPtr ptr1 = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(filename);
       ushort* pts1 = (ushort*)ptr1.ToPointer();
-      TdCanvasHelper.TdCanvasExport(this.m_pCtrl, pts1, width, height, background.R, background.G, background.B, (TdCanvasHelper.Td3DViewType)view, (OdGsView.RenderMode)mode, OdRxRasterServices.ImageType.kBMP);
+      TdCanvasHelper.TdCanvasExport(this.m_pCtrl, pts1, width, height, background.R, background.G, background.B, (TdCanvasHelper.Td3DViewType)view, (Teigha.DatabaseServices.RenderMode)mode, OdRxRasterServices.ImageType.kBMP);
       System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)pts1);
     }
 
@@ -699,7 +699,7 @@ namespace ValdeLio
     {
       System.IntPtr ptr1 = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(filename);
       ushort* pts1 = (ushort*)ptr1.ToPointer();
-      TdCanvasHelper.TdCanvasExport(this.m_pCtrl, pts1, width, height, background.R, background.G, background.B, (TdCanvasHelper.Td3DViewType)view, (OdGsView.RenderMode)mode, OdRxRasterServices.ImageType.kPNG);
+      TdCanvasHelper.TdCanvasExport(this.m_pCtrl, pts1, width, height, background.R, background.G, background.B, (TdCanvasHelper.Td3DViewType)view, (Teigha.DatabaseServices.RenderMode)mode, OdRxRasterServices.ImageType.kPNG);
       System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)pts1);
     }
 
@@ -717,7 +717,7 @@ namespace ValdeLio
     {
       System.IntPtr ptr1 = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(filename);
       ushort* pts1 = (ushort*)ptr1.ToPointer();
-      TdCanvasHelper.TdCanvasExportSVG(this.m_pCtrl, pts1, (OdGsView.RenderMode)mode, (TdCanvasHelper.Td3DViewType)view, width, height, precision);
+      TdCanvasHelper.TdCanvasExportSVG(this.m_pCtrl, pts1, (Teigha.DatabaseServices.RenderMode)mode, (TdCanvasHelper.Td3DViewType)view, width, height, precision);
       System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)pts1);
     }
     #endregion

@@ -12,6 +12,18 @@ namespace ValdeLio
 		private unsafe TdDrawing* m_pDrawing;
 		#endregion
 
+		#region Constructor
+		/// <summary>
+		/// The native drawing of the named block of the canvas's drawing.
+		/// </summary>
+		internal unsafe ClDrawing(TdCanvas* ctrl, string blockName, [MarshalAs(UnmanagedType.U1)] bool isLayout, [MarshalAs(UnmanagedType.U1)] bool recordIdsAndCalcExtents, [MarshalAs(UnmanagedType.U1)] bool emptyContents, [MarshalAs(UnmanagedType.U1)] bool returnNewEntityObjects)
+		{
+			ushort* pName = (ushort*)Marshal.StringToHGlobalUni(blockName).ToPointer();
+			m_pDrawing = NativeApi.CreateDrawing(ctrl, pName, isLayout, recordIdsAndCalcExtents, emptyContents, returnNewEntityObjects);
+			Marshal.FreeHGlobal((IntPtr)pName);
+		}
+		#endregion
+
 		#region Destructor
 		private unsafe void ReleaseDrawing()
 		{

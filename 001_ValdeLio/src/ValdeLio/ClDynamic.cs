@@ -25,6 +25,14 @@ namespace ValdeLio
 		private ClDynamic.dType dynamicType;
 		#endregion
 
+		#region Constructor
+		internal unsafe ClDynamic(TdCanvas* ctrl, ClDynamic.dType type)
+		{
+			m_pCtrl = ctrl;
+			dynamicType = type;
+		}
+		#endregion
+
 		#region Destructor
 		private unsafe void ReleaseDynamic()
 		{

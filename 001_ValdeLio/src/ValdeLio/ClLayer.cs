@@ -234,5 +234,15 @@ namespace ValdeLio
 			}
 			isDeleted = true;
 		}
+
+		/// <summary>
+		/// Writes the changes that the flags mark back to the layer on the canvas.
+		/// </summary>
+		public unsafe void UpdateLayer()
+		{
+			ushort* pName = (ushort*)Marshal.StringToHGlobalUni(layerName).ToPointer();
+			TdCanvasHelper.TdCanvasUpdateLayer(m_pCtrl, layerId, pName, isNameSet, colourIndex, isColourSet, colourRGB.R, colourRGB.G, colourRGB.B, isRGBSet, isFrozen, isOff, isLocked, isPlottable, isSet, isDeleted);
+			Marshal.FreeHGlobal((System.IntPtr)pName);
+		}
 	}
 }

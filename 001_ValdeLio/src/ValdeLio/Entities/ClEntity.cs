@@ -52,13 +52,13 @@ namespace ValdeLio.Entities
 				// IndexOutOfRangeException, and non-numeric parts throw FormatException.
 				if (string.Compare(value, "BYLAYER", StringComparison.OrdinalIgnoreCase) == 0)
 				{
-					Module1.bed(m_pEntity, OdCmEntityColor.ColorMethod.kByLayer);
+					Module1.bed(m_pEntity, Teigha.Colors.ColorMethod.ByLayer);
 				}
 				else
 				{
 					if (string.Compare(value, "BYBLOCK", StringComparison.OrdinalIgnoreCase) == 0)
 					{
-						Module1.bed(m_pEntity, OdCmEntityColor.ColorMethod.kByBlock);
+						Module1.bed(m_pEntity, Teigha.Colors.ColorMethod.ByBlock);
 					}
 					else
 					{

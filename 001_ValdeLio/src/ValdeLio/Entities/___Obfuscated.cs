@@ -353,11 +353,11 @@ namespace ValdeLio.Entities
 		/// </summary>
 		public unsafe void setWidth(double width)
 		{
-			Module1.boq((TdViewport*)this.m_pEntity, width, this.m_pCtrl);
+			Module1.boq((TdViewport*)this.m_pEntity, width, this.canvasPtr);
 		}
 		public unsafe void setHeight(double height)
 		{
-			Module1.bop((TdViewport*)this.m_pEntity, height, this.m_pCtrl);
+			Module1.bop((TdViewport*)this.m_pEntity, height, this.canvasPtr);
 		}
 		public unsafe void setCustomScale(double scale)
 		{
