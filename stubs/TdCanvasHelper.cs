@@ -319,6 +319,14 @@ public static unsafe partial class TdCanvasHelper
 				return;
 			if (Cb<ClCaptureFocusOnMouseMove>(() => Native->captureFocusOnMouseMove)?.Invoke() == true)
 				Window.Focus();
+			if (e.Button == MouseButtons.Middle)
+			{
+				Cb<ClSetCursorPanHand>(() => Native->setCursorPanHand)?.Invoke();
+				View v = View.Copy();
+				v.X -= (e.X - Mouse.X) * View.Scale(Window);
+				v.Y += (e.Y - Mouse.Y) * View.Scale(Window);
+				SetView(v, false);
+			}
 			Cursor = View.World(Window, e.Location);
 			Mouse = e.Location;
 			fd node;
@@ -346,7 +354,10 @@ public static unsafe partial class TdCanvasHelper
 				Click((Control.ModifierKeys & Keys.Shift) != 0, p[0], p[1]);
 			}
 			else if (e.Button == MouseButtons.Middle)
+			{
+				Mouse = e.Location;
 				Cb<ClMiddleButtonClicked>(() => Native->middleButtonClicked)?.Invoke(e.X, e.Y);
+			}
 		}
 
 		/// <summary>
@@ -900,8 +911,8 @@ public static unsafe partial class TdCanvasHelper
 	}
 
 	/// <summary>
-	/// Replaces each entity by its parts: an insert by its block's entities, moved to its point
-	/// and scaled, a polyline or proxy by its segments as lines. Gives how many were exploded.
+	/// Replaces each entity by its parts: an insert by its block's entities, scaled, rotated and
+	/// moved to its point, a polyline or proxy by its segments as lines. Gives how many were exploded.
 	/// </summary>
 	static int Explode(TdDatabase db, IEnumerable<TdDatabase.Entity> entities)
 	{
@@ -911,11 +922,11 @@ public static unsafe partial class TdCanvasHelper
 			List<TdDatabase.Entity> parts;
 			if (e.Type == "INSERT")
 			{
-				double scale = e.Props.ContainsKey("scale") ? e.D("scale") : 1;
+				double scale = e.Props.ContainsKey("scale") ? e.D("scale") : 1, cos = Math.Cos(e.D("rotation")), sin = Math.Sin(e.D("rotation"));
 				parts = db.In(e.Props["block"]).Select(b => b.Copy(0)).ToList();
 				foreach (TdDatabase.Entity part in parts)
 				{
-					part.Pts = part.Pts.Select(p => new[] { e.Pts[0][0] + p[0] * scale, e.Pts[0][1] + p[1] * scale, e.Pts[0][2] + p[2] * scale }).ToList();
+					part.Pts = part.Pts.Select(p => new[] { e.Pts[0][0] + scale * (p[0] * cos - p[1] * sin), e.Pts[0][1] + scale * (p[0] * sin + p[1] * cos), e.Pts[0][2] + p[2] * scale }).ToList();
 					if (part.Props.ContainsKey("radius"))
 						part.Set("radius", part.D("radius") * scale);
 				}

@@ -111,7 +111,7 @@ internal class TdDatabase
 	internal List<Layer> Layers = new List<Layer>();
 	internal List<Block> Blocks = new List<Block> { new Block { Name = ModelSpace, Kind = "model" }, new Block { Name = "Layout1", Kind = "layout" } };
 	internal SortedDictionary<int, Entity> Entities = new SortedDictionary<int, Entity>();
-	int nextLayerId = 1;
+	static int nextLayerId = 1;
 
 	internal TdDatabase()
 	{

@@ -200,13 +200,35 @@ ENTITY|23|LINE|Doors|15,-10,0;15,10,0
                 Ui.Raise(canvas, "OnMouseDown", new MouseEventArgs(MouseButtons.Middle, 1, 12, 34, 0));
                 Ui.Raise(canvas, "OnKeyPress", new KeyPressEventArgs('q'));
                 Ui.Raise(canvas, "OnMouseEnter", EventArgs.Empty);
-                Ui.Raise(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 12, 34, 0));
+                var view = Ui.State(canvas).View;
+                Ui.Raise(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.Middle, 0, 22, 34, 0));
+                Assert.Equal(view.X - 10 * view.Scale(canvas), Ui.State(canvas).View.X, 6);
                 Ui.Raise(canvas, "OnMouseLeave", EventArgs.Empty);
                 canvas.Regen();
                 canvas.SaveDatabase(ClCanvasFileTests.Temp(null), CSaveType.cDwg, CDwgVersion.cAC27, 16);
                 canvas.Parent.Hide();
                 canvas.InvalidateFull();
-                Assert.Equal(new[] { "middle 12,34", "key q", "cCrossHair", "focus", "cDefault", "visible True", "cWait", "doEvents", "cDefault", "visible False" }, events);
+                Assert.Equal(new[] { "middle 12,34", "key q", "cCrossHair", "focus", "cPanHand", "visible True", "cDefault", "visible True", "cWait", "doEvents", "cDefault", "visible False" }, events);
+            });
+        }
+
+        [Fact]
+        public void ZoomToolMouseCentresTheCanvasView()
+        {
+            Ui.Run(canvas =>
+            {
+                using (ClZoomTool tool = canvas.CreateZoomTool())
+                {
+                    var events = new List<string>();
+                    tool.CaptureFocusOnMouseMove += (s, e) => events.Add("focus");
+                    tool.SetCursor += (s, e) => events.Add(e.cursor.ToString());
+                    tool.Size = new System.Drawing.Size(100, 80);
+                    canvas.Parent.Controls.Add(tool);
+                    Ui.Raise(tool, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
+                    Ui.Raise(tool, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 40, 0));
+                    Assert.Equal(new[] { 0.0, 0 }, new[] { Ui.State(canvas).View.X, Ui.State(canvas).View.Y });
+                    Assert.Equal(new[] { "focus", "cCrossHair", "cPanHand" }, events);
+                }
             });
         }
 

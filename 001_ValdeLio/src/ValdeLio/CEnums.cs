@@ -25,8 +25,7 @@ namespace ValdeLio
 	/// </summary>
 	public enum CSelectionReason
 	{
-		cUserPointSelection = 0,
-		cClearSelection = 1
+		cUserPointSelection = 0
 	}
 
 	/// <summary>
