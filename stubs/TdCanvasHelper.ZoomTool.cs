@@ -2,7 +2,6 @@
 // window of its own, with the rectangle of the canvas's view on it. It draws nothing.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ValdeLio;
