@@ -95,7 +95,7 @@ internal static unsafe class Module1
 
 	internal static void bea(TdEntity* e, ushort* linetype) { E(e).Linetype = TdCanvasHelper.Str(linetype); }
 	internal static void bed(TdEntity* e, Teigha.Colors.ColorMethod method) { E(e).Colour = method == Teigha.Colors.ColorMethod.ByBlock ? "BYBLOCK" : "BYLAYER"; }
-	internal static void bed(TdEntity* e, int r, int g, int b) { E(e).Colour = r + "," + g + "," + b; }
+	internal static void bed(TdEntity* e, int r, int g, int b) { E(e).Colour = TdCanvasHelper.Rgb(r, g, b); }
 	internal static void bed(TdEntity* e, int index) { E(e).Colour = index.ToString(TdDatabase.Inv); }
 	internal static int bee(TdEntity* e) { return TdDatabase.ToIndex(E(e).Colour); }
 	internal static void beg(TdEntity* e, ushort* layer) { E(e).Layer = TdCanvasHelper.Str(layer); }
@@ -113,7 +113,7 @@ internal static unsafe class Module1
 		Report(v, true);
 	}
 
-	internal static void bok(TdViewport* v, ushort* layer, int r, int g, int b) { E(v).Props["colour:" + TdCanvasHelper.Str(layer)] = r + "," + g + "," + b; }
+	internal static void bok(TdViewport* v, ushort* layer, int r, int g, int b) { E(v).Props["colour:" + TdCanvasHelper.Str(layer)] = TdCanvasHelper.Rgb(r, g, b); }
 
 	internal static void bol(TdViewport* v, ushort* layer)
 	{
@@ -151,13 +151,7 @@ internal static unsafe class Module1
 	internal static double bow(TdViewport* v) { return E(v).D("width"); }
 	internal static int boy(TdWipeout* w) { return E(w).Pts.Count; }
 
-	internal static void bpb(TdZoomTool* z)
-	{
-		TdCanvasHelper.ZoomTool tool = TdCanvasHelper.Z(z);
-		double half = tool.View.Height * tool.Window.ClientSize.Width / Math.Max(1, tool.Window.ClientSize.Height) / 2;
-		tool.View = tool.View.Fit(tool.Window, tool.View.X - half, tool.View.Y - tool.View.Height / 2, tool.View.X + half, tool.View.Y + tool.View.Height / 2);
-		tool.Draw();
-	}
+	internal static void bpb(TdZoomTool* z) { TdCanvasHelper.Z(z).Draw(); }
 
 	internal static void bpc(TdZoomTool* z)
 	{

@@ -498,7 +498,7 @@ public static unsafe partial class TdCanvasHelper
 	}
 
 	internal static void TdCanvasSetCurrentLayer(TdCanvas* c, ushort* layer) { Var(c, "CLAYER", Str(layer)); }
-	internal static void TdCanvasSetCurrentColour(TdCanvas* c, byte r, byte g, byte b) { Var(c, "CECOLOR", r + "," + g + "," + b); }
+	internal static void TdCanvasSetCurrentColour(TdCanvas* c, byte r, byte g, byte b) { Var(c, "CECOLOR", Rgb(r, g, b)); }
 	internal static void TdCanvasSetCurrentColour(TdCanvas* c, int pen) { Var(c, "CECOLOR", pen); }
 	internal static void TdCanvasSetCurrentLineweight(TdCanvas* c, OdDb.LineWeight lineweight) { Var(c, "CELWEIGHT", (int)lineweight); }
 	internal static void TdCanvasSetCurrentLinetype(TdCanvas* c, ushort* linetype) { Var(c, "CELTYPE", Str(linetype)); }
@@ -506,8 +506,7 @@ public static unsafe partial class TdCanvasHelper
 
 	internal static void TdCanvasSetCurrentProperties(TdCanvas* c, ushort* layer, byte r, byte g, byte b, OdDb.LineWeight lineweight, ushort* linetype)
 	{
-		TdCanvasSetCurrentColour(c, r, g, b);
-		TdCanvasSetCurrentProperties(c, layer, Var(c, "CECOLOR"), lineweight, linetype);
+		TdCanvasSetCurrentProperties(c, layer, Rgb(r, g, b), lineweight, linetype);
 	}
 
 	internal static void TdCanvasSetCurrentProperties(TdCanvas* c, ushort* layer, int pen, OdDb.LineWeight lineweight, ushort* linetype)
@@ -569,7 +568,7 @@ public static unsafe partial class TdCanvasHelper
 		layer.Locked = locked;
 	}
 
-	static string Rgb(byte r, byte g, byte b)
+	internal static string Rgb(int r, int g, int b)
 	{
 		return r + "," + g + "," + b;
 	}
