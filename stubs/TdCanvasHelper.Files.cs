@@ -23,6 +23,8 @@ public static unsafe partial class TdCanvasHelper
 	internal static bool TdCanvasCreateDatabase(TdCanvas* c, TdDrawingServices* services, bool updateDisplay)
 	{
 		S(c).Reset(new TdDatabase());
+		S(c).Undo.Clear();
+		S(c).Redo.Clear();
 		if (updateDisplay)
 			TdCanvasZoomFullSheet(c);
 		return true;
@@ -34,7 +36,11 @@ public static unsafe partial class TdCanvasHelper
 		TdDatabase db = null;
 		s.Busy(() => db = ReadDrawing(s, Str(filename)));
 		if (db != null)
+		{
 			s.Reset(db);
+			s.Undo.Clear();
+			s.Redo.Clear();
+		}
 		return db != null;
 	}
 
@@ -185,13 +191,23 @@ public static unsafe partial class TdCanvasHelper
 	{
 		Canvas s = S(c);
 		string file = Str(filename), text = File.Exists(file) ? File.ReadAllText(file, Encoding.GetEncoding(28591)) : "";
-		Match box = Regex.Match(text, @"/MediaBox\s*\[\s*([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s*\]");
+		const string mediaBox = @"/MediaBox\s*\[\s*([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s*\]";
+		Match box = Regex.Match(text, mediaBox);
 		if (!text.StartsWith("%PDF-", StringComparison.Ordinal) || !box.Success)
 			return 1;
 		if (text.Contains("/Encrypt") && Str(password).Length == 0)
 			return 2;
-		if (pageNo < 1 || pageNo > Regex.Matches(text, @"/Type\s*/Page(?![a-zA-Z])").Count)
+		List<string> pages = Regex.Matches(text, @"\bobj\b(.*?)\bendobj", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value)
+			.Where(o => Regex.IsMatch(o, @"/Type\s*/Page(?![a-zA-Z])")).ToList();
+		if (pageNo < 1 || pageNo > pages.Count)
 			return 3;
+		// The page's own media box, else the one it inherits from its /Pages parents.
+		string obj = pages[pageNo - 1];
+		Match own, parent;
+		while (!(own = Regex.Match(obj, mediaBox)).Success && (parent = Regex.Match(obj, @"/Parent\s+(\d+)\s+\d+\s+R")).Success)
+			obj = Regex.Match(text, @"(?<![\d.])" + parent.Groups[1].Value + @"\s+\d+\s+obj\b(.*?)\bendobj", RegexOptions.Singleline).Groups[1].Value;
+		if (own.Success)
+			box = own;
 		double[] v = Enumerable.Range(1, 4).Select(i => double.Parse(box.Groups[i].Value, TdDatabase.Inv)).ToArray();
 		double w = v[2] - v[0], h = v[3] - v[1];
 		TdDatabase.Entity page = new TdDatabase.Entity { Type = "LWPOLYLINE", Layer = s.Db.Vars["CLAYER"] };

@@ -612,9 +612,17 @@ public static unsafe partial class TdCanvasHelper
 	internal static void TdCanvasPurgeLayers(TdCanvas* c)
 	{
 		TdDatabase db = S(c).Db;
-		int purged = db.Layers.RemoveAll(l => l.Name != "0" && !string.Equals(l.Name, db.Vars["CLAYER"], StringComparison.OrdinalIgnoreCase)
-			&& !db.Entities.Values.Any(e => string.Equals(e.Layer, l.Name, StringComparison.OrdinalIgnoreCase)));
+		int purged = db.Layers.RemoveAll(l => Unused(db, l));
 		S(c).Console(purged + " layers purged");
+	}
+
+	/// <summary>
+	/// A layer that may go: not layer 0, not the current layer and with no entity on it.
+	/// </summary>
+	static bool Unused(TdDatabase db, TdDatabase.Layer l)
+	{
+		return l.Name != "0" && !string.Equals(l.Name, db.Vars["CLAYER"], StringComparison.OrdinalIgnoreCase)
+			&& !db.Entities.Values.Any(e => string.Equals(e.Layer, l.Name, StringComparison.OrdinalIgnoreCase));
 	}
 
 	internal static void TdCanvasUnlockAndFreezeAllOffLayers(TdCanvas* c)
@@ -680,7 +688,14 @@ public static unsafe partial class TdCanvasHelper
 		if (layer == null)
 			return;
 		if (nameSet)
+		{
+			string old = layer.Name;
 			layer.Name = Str(name);
+			foreach (TdDatabase.Entity e in db.Entities.Values.Where(e => string.Equals(e.Layer, old, StringComparison.OrdinalIgnoreCase)))
+				e.Layer = layer.Name;
+			if (string.Equals(db.Vars["CLAYER"], old, StringComparison.OrdinalIgnoreCase))
+				db.Vars["CLAYER"] = layer.Name;
+		}
 		if (colourSet)
 			layer.Colour = colourIndex.ToString(TdDatabase.Inv);
 		if (rgbSet)
@@ -691,7 +706,7 @@ public static unsafe partial class TdCanvasHelper
 			layer.Off = off;
 			layer.Locked = locked;
 			layer.Plot = plottable;
-			if (deleted)
+			if (deleted && Unused(db, layer))
 				db.Layers.Remove(layer);
 		}
 		S(c).Draw();

@@ -153,6 +153,12 @@ ENTITY|18|LINE|0|0,0,0;1,1,0|||BYLAYER|Unused
                 Assert.Equal(CImportResult.cSuccess, Load(pdf, "", 1, false));
                 var page = Ui.State(canvas).Db.Entities.Values.Last();
                 Assert.Equal(new[] { 10.0, 20, 210, 20, 210, 120 }, page.Pts.Take(3).SelectMany(p => p.Take(2)));
+                string pages = Temp("%PDF-1.7\n1 0 obj << /Type /Page /Parent 4 0 R /MediaBox [0 0 100 50] >> endobj\n2 0 obj << /Type /Page /Parent 4 0 R /MediaBox [0 0 842 595] >> endobj\n"
+                    + "3 0 obj << /Type /Page /Parent 4 0 R >> endobj\n4 0 obj << /Type /Pages /Kids [1 0 R 2 0 R 3 0 R] /Count 3 /MediaBox [0 0 612 792] >> endobj\n", ".pdf");
+                Load(pages, "", 2, false);
+                Assert.Equal(new[] { 1694.0, 1210 }, Ui.State(canvas).Db.Entities.Values.Last().Pts[2].Take(2));
+                Load(pages, "", 3, false);
+                Assert.Equal(new[] { 1234.0, 1604 }, Ui.State(canvas).Db.Entities.Values.Last().Pts[2].Take(2));
                 Assert.Equal(CImportResult.cSuccess, Load(pdf, "", 1, true));
                 using (ClDrawing block = canvas.GetBlock(Path.GetFileNameWithoutExtension(pdf) + "-1", false, false, false, false))
                     Assert.Equal(1, block.EntityCount());

@@ -83,22 +83,30 @@ namespace Tests
         {
             Ui.Run(canvas =>
             {
-                canvas.AddLayer("Walls", 1, CLineWeight.cLnWt025);
+                canvas.LoadDatabase(ClCanvasFileTests.Temp(ClCanvasFileTests.Drawing));
+                canvas.SetCurrentLayer("Walls");
                 ClLayer first = canvas.GetLayerList().Single(l => l.Name == "Walls");
                 ClLayer stale = canvas.GetLayerList().Single(l => l.Name == "Walls");
-                first.Name = "Doors";
+                first.Name = "Exterior";
                 first.IsVisible = false;
                 first.ColourRGB = Color.Cyan;
                 first.UpdateLayer();
                 stale.IsOff = false;
                 stale.ColourIndex = 2;
                 stale.UpdateLayer();
-                ClLayer doors = canvas.GetLayerList().Single(l => l.Name == "Doors");
-                Assert.True(doors.IsOff && doors.IsFrozen);
-                Assert.Equal(2, doors.ColourIndex);
-                doors.DeleteLayer();
-                doors.UpdateLayer();
-                Assert.False(canvas.DoesLayerExist("Doors"));
+                ClLayer exterior = canvas.GetLayerList().Single(l => l.Name == "Exterior");
+                Assert.True(exterior.IsOff && exterior.IsFrozen);
+                Assert.Equal(2, exterior.ColourIndex);
+                var db = Ui.State(canvas).Db;
+                Assert.Equal(new[] { "Exterior", "Exterior", "Exterior" }, new[] { db.Entities[0x10].Layer, db.Entities[0x11].Layer, db.Vars["CLAYER"] });
+                exterior.DeleteLayer();
+                exterior.UpdateLayer();
+                Assert.True(canvas.DoesLayerExist("Exterior"));
+                canvas.AddLayer("Spare");
+                ClLayer spare = canvas.GetLayerList().Single(l => l.Name == "Spare");
+                spare.DeleteLayer();
+                spare.UpdateLayer();
+                Assert.False(canvas.DoesLayerExist("Spare"));
                 canvas.ReleaseLayerList();
             });
         }
@@ -233,6 +241,17 @@ namespace Tests
                 canvas.Redo();
                 Assert.True(canvas.DoesLayerExist("X"));
                 Assert.False(canvas.HasRedo());
+
+                canvas.StartUndoRecord();
+                canvas.AddLayer("Y");
+                canvas.Undo();
+                canvas.LoadDatabase(ClCanvasFileTests.Temp(ClCanvasFileTests.Drawing));
+                Assert.False(canvas.HasUndo() || canvas.HasRedo());
+                canvas.Undo();
+                Assert.True(canvas.DoesLayerExist("Walls"));
+                canvas.StartUndoRecord();
+                canvas.CreateDatabase(false);
+                Assert.False(canvas.HasUndo());
             });
         }
 
