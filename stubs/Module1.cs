@@ -49,29 +49,19 @@ internal static unsafe class Module1
 	internal static void bcp(TdCanvas* c) { TdCanvasHelper.S(c).Shown[1] = false; }
 	internal static void bcq(TdCanvas* c) { TdCanvasHelper.S(c).Shown[0] = false; }
 
-	internal static void bcr(TdCanvas* c)
+	/// <summary>
+	/// Shows the dynamic in slot i and draws the shown dynamics.
+	/// </summary>
+	static void Show(TdCanvas* c, int i)
 	{
-		TdCanvasHelper.S(c).Shown[3] = true;
+		TdCanvasHelper.S(c).Shown[i] = true;
 		TdCanvasHelper.S(c).DrawDynamics(null);
 	}
 
-	internal static void bcs(TdCanvas* c)
-	{
-		TdCanvasHelper.S(c).Shown[2] = true;
-		TdCanvasHelper.S(c).DrawDynamics(null);
-	}
-
-	internal static void bct(TdCanvas* c)
-	{
-		TdCanvasHelper.S(c).Shown[1] = true;
-		TdCanvasHelper.S(c).DrawDynamics(null);
-	}
-
-	internal static void bcu(TdCanvas* c)
-	{
-		TdCanvasHelper.S(c).Shown[0] = true;
-		TdCanvasHelper.S(c).DrawDynamics(null);
-	}
+	internal static void bcr(TdCanvas* c) { Show(c, 3); }
+	internal static void bcs(TdCanvas* c) { Show(c, 2); }
+	internal static void bct(TdCanvas* c) { Show(c, 1); }
+	internal static void bcu(TdCanvas* c) { Show(c, 0); }
 
 	internal static void bcw(TdCanvas* c) { bcn(c); }
 	internal static void bcx(TdCanvas* c) { bco(c); }

@@ -197,15 +197,15 @@ public static unsafe partial class TdCanvasHelper
 			return 1;
 		if (text.Contains("/Encrypt") && Str(password).Length == 0)
 			return 2;
-		List<string> pages = Regex.Matches(text, @"\bobj\b(.*?)\bendobj", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value)
-			.Where(o => Regex.IsMatch(o, @"/Type\s*/Page(?![a-zA-Z])")).ToList();
+		List<Match> objects = Regex.Matches(text, @"(\d+)\s+\d+\s+obj\b(.*?)\bendobj", RegexOptions.Singleline).Cast<Match>().ToList();
+		List<string> pages = objects.Select(m => m.Groups[2].Value).Where(o => Regex.IsMatch(o, @"/Type\s*/Page(?![a-zA-Z])")).ToList();
 		if (pageNo < 1 || pageNo > pages.Count)
 			return 3;
 		// The page's own media box, else the one it inherits from its /Pages parents.
 		string obj = pages[pageNo - 1];
 		Match own, parent;
 		while (!(own = Regex.Match(obj, mediaBox)).Success && (parent = Regex.Match(obj, @"/Parent\s+(\d+)\s+\d+\s+R")).Success)
-			obj = Regex.Match(text, @"(?<![\d.])" + parent.Groups[1].Value + @"\s+\d+\s+obj\b(.*?)\bendobj", RegexOptions.Singleline).Groups[1].Value;
+			obj = objects.FirstOrDefault(m => m.Groups[1].Value == parent.Groups[1].Value)?.Groups[2].Value ?? "";
 		if (own.Success)
 			box = own;
 		double[] v = Enumerable.Range(1, 4).Select(i => double.Parse(box.Groups[i].Value, TdDatabase.Inv)).ToArray();
