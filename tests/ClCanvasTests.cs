@@ -269,6 +269,7 @@ namespace Tests
                     block.StartHatchBoundary();
                     block.StopHatchBoundary();
                     Assert.False(block.IsLayout());
+                    block.Dispose();
                 }
                 using (ClDrawing layout = canvas.GetBlock("Layout2", true, false, false, false))
                     Assert.True(layout.IsLayout());

@@ -48,7 +48,7 @@ namespace Tests
         [Fact]
         public void NonNumericDwordWritesNoValue()
         {
-            Assert.Equal(0, Run(key, "Count", "many", "4", HKEY_CURRENT_USER));
+            Assert.Equal(1, Run(key, "Count", "many", "4", HKEY_CURRENT_USER));
             Assert.Null(Read("Count"));
         }
     }

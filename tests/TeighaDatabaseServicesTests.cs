@@ -13,6 +13,8 @@ namespace Tests
             var wrapper = (WrapperAttribute)Attribute.GetCustomAttribute(typeof(SectionGeneration), typeof(WrapperAttribute));
             Assert.EndsWith("SectionSettings::Generation", wrapper.WrappedClass);
             Assert.Equal(0x11, (int)(SectionGeneration.SourceAllObjects | SectionGeneration.DestinationNewBlock));
+            Assert.NotEqual(XrefOperation.XrefBindOperation, XrefOperation.XrefXBindOperation);
+            Assert.NotEqual(TableStyleOverride.TitleVerticalLeftLineWeight, TableStyleOverride.TitleVerticalInsideLineWeight);
 
             SystemVariableChangedEventArgs seen = null;
             SystemVariableChangedEventHandler changed = (sender, e) => seen = e;

@@ -64,7 +64,7 @@ internal sealed class modRegistry
                 }
             case REG_DWORD:
                 {
-                    // Non-numeric data throws here, and Main swallows the exception.
+                    // Non-numeric data throws here, and Main reports it through the exit code.
                     iRtn = Conversions.ToInteger(vValueSetting);
                     hKeyResult.SetValue(sValueName, iRtn);
                     break;
@@ -93,9 +93,9 @@ internal sealed class modRegistry
             }
             catch (Exception e)
             {
-                // Recording then clearing the error drops every failure, so the program never
-                // reports one.
+                // A failure exits with code 1, so the caller knows that the value was not written.
                 ProjectData.SetProjectError(e);
+                Environment.ExitCode = 1;
                 ProjectData.ClearProjectError();
             }
         }

@@ -695,7 +695,7 @@ namespace Teigha.DatabaseServices
         HeaderHorizontalInsideLineWeight = 0x4d,
         HeaderHorizontalTopLineWeight = 0x4c,
         TitleVerticalRightLineWeight = 0x4b,
-        TitleVerticalInsideLineWeight = 0x49,
+        TitleVerticalInsideLineWeight = 0x4a,
         TitleVerticalLeftLineWeight = 0x49,
         TitleHorizontalBottomLineWeight = 0x48,
         TitleHorizontalInsideLineWeight = 0x47,
@@ -1077,12 +1077,11 @@ namespace Teigha.DatabaseServices
     }
 
     /// <summary>
-    /// The values must match native operation codes. XrefXBindOperation and XrefBindOperation both
-    /// equal 1, so a switch over this enum can carry only one case label for that value.
+    /// The values must match native operation codes.
     /// </summary>
     public enum XrefOperation
     {
-        XrefXBindOperation = 1,
+        XrefXBindOperation = 8,
         XrefUnloadOperation = 7,
         XrefResolveOperation = 6,
         XrefReloadOperation = 5,

@@ -33,6 +33,7 @@ namespace ValdeLio
 			{
 				Module1.bbq(pD);
 				Module1.@delete((void*)pD, 48UL);
+				m_pDrawing = null;
 			}
 		}
 		#endregion
